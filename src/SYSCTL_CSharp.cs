@@ -89,13 +89,13 @@ namespace SYSCTL
 		private string serialNumber, configNumber, modelName;
 
 		#region DLLImport Methods
-		[DllImport("sysctl.dll", EntryPoint="SysGetSerialNumber", SetLastError=true)]
+		[DllImport("sysctl.dll", EntryPoint="SysGetSerialNumber", SetLastError=true, CharSet=CharSet.Unicode)]
 			private static extern bool GetSerialNumber(char[] SerialNumber);
 
-		[DllImport("sysctl.dll", EntryPoint="SysGetConfigNumber", SetLastError=true)]
+		[DllImport("sysctl.dll", EntryPoint="SysGetConfigNumber", SetLastError=true, CharSet=CharSet.Unicode)]
 			private static extern bool GetConfiglNumber(char[] ConfiglNumber);
 
-		[DllImport("sysctl.dll", EntryPoint="SysGetModelName", SetLastError=true)]
+		[DllImport("sysctl.dll", EntryPoint="SysGetModelName", SetLastError=true, CharSet=CharSet.Unicode)]
 			private static extern bool GetModelName(char[] ModleName);
 		#endregion
 
@@ -105,10 +105,10 @@ namespace SYSCTL
 			get
 			{
 				// Each call allocates a fresh 255-character buffer for the native call to fill.
-				// The string is built from the whole buffer.
+				// The string is built from the buffer without its trailing NUL characters.
 				char[] serialBuffer = new char[255];
 				GetSerialNumber(serialBuffer);
-				serialNumber = new string(serialBuffer);
+				serialNumber = new string(serialBuffer).TrimEnd('\0');
 				return serialNumber;
 			}
 		}
@@ -118,7 +118,7 @@ namespace SYSCTL
 			{
 				char[] configBuffer = new char[255];
 				GetConfiglNumber(configBuffer);
-				configNumber = new string(configBuffer);
+				configNumber = new string(configBuffer).TrimEnd('\0');
 				return configNumber;
 			}
 		}
@@ -128,7 +128,7 @@ namespace SYSCTL
 			{
 				char[] modelNameBuffer = new char[255];
 				GetModelName(modelNameBuffer);
-				modelName = new string(modelNameBuffer);
+				modelName = new string(modelNameBuffer).TrimEnd('\0');
 				return modelName;
 			}
 		}
@@ -498,24 +498,24 @@ namespace SYSCTL
 	{
 		private string programName;
 		#region DLLImport Methods
-		[DllImport("sysctl.dll", EntryPoint="SysGetFunctionKeyPrograms", SetLastError=true)]
+		[DllImport("sysctl.dll", EntryPoint="SysGetFunctionKeyPrograms", SetLastError=true, CharSet=CharSet.Unicode)]
 			private static extern bool GetFunctionKeyPrograms(uint FnKey, char[] ProgramName);
 
-		[DllImport("sysctl.dll", EntryPoint="SysSetFunctionKeyPrograms", SetLastError=true)]
+		[DllImport("sysctl.dll", EntryPoint="SysSetFunctionKeyPrograms", SetLastError=true, CharSet=CharSet.Unicode)]
 			private static extern bool SetFunctionKeyPrograms(uint FnKey, char[] ProgramName);
 		#endregion
 
 		#region Method
 		/// <summary>
 		/// Returns an empty string when the native call reports failure. On success, the string is
-		/// built from the full 255-character buffer.
+		/// built from the 255-character buffer without its trailing NUL characters.
 		/// </summary>
 		public string GetProgramName(FnKeyList FnKey)
 		{
 			char[] programNameBuffer=new char[255];
 			if(GetFunctionKeyPrograms((uint)FnKey, programNameBuffer)==true)
 			{
-				programName=new string(programNameBuffer);
+				programName=new string(programNameBuffer).TrimEnd('\0');
 				return programName;
 			}
 			else 
