@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.InteropServices;
 using SYSCTL;
 using Xunit;
@@ -38,44 +39,40 @@ namespace SYSCTL.Tests
 			}
 		}
 
+		private static void AssertPowerSwitches(Action<bool> set, Func<bool> get)
+		{
+			set(true);
+			Assert.True(get());
+			set(false);
+			Assert.False(get());
+		}
+
 		[Fact]
 		public void BluetoothPowerSwitches()
 		{
 			Bluetooth bluetooth=new Bluetooth();
-			bluetooth.IsPowerOn=true;
-			Assert.True(bluetooth.IsPowerOn);
-			bluetooth.IsPowerOn=false;
-			Assert.False(bluetooth.IsPowerOn);
+			AssertPowerSwitches(on => bluetooth.IsPowerOn=on, () => bluetooth.IsPowerOn);
 		}
 
 		[Fact]
 		public void PhonePowerSwitches()
 		{
 			GPRS phone=new GPRS();
-			phone.IsPowerOn=true;
-			Assert.True(phone.IsPowerOn);
-			phone.IsPowerOn=false;
-			Assert.False(phone.IsPowerOn);
+			AssertPowerSwitches(on => phone.IsPowerOn=on, () => phone.IsPowerOn);
 		}
 
 		[Fact]
 		public void WirelessLANPowerSwitches()
 		{
 			WirelessLAN wlan=new WirelessLAN();
-			wlan.IsPowerOn=true;
-			Assert.True(wlan.IsPowerOn);
-			wlan.IsPowerOn=false;
-			Assert.False(wlan.IsPowerOn);
+			AssertPowerSwitches(on => wlan.IsPowerOn=on, () => wlan.IsPowerOn);
 		}
 
 		[Fact]
 		public void RFIDPowerSwitches()
 		{
 			RFID rfid=new RFID();
-			rfid.IsPowerOn=true;
-			Assert.True(rfid.IsPowerOn);
-			rfid.IsPowerOn=false;
-			Assert.False(rfid.IsPowerOn);
+			AssertPowerSwitches(on => rfid.IsPowerOn=on, () => rfid.IsPowerOn);
 		}
 
 		[Fact]
