@@ -533,9 +533,9 @@ namespace SYSCTL
 			}
 			else
 			{
-				// The array from the name replaces the preallocated buffer, so its length matches
-				// the name.
-				programNameBuffer=ProgramName.ToCharArray();
+				// The array from the name and a terminating NUL replaces the preallocated buffer, so
+				// the native side reads the name up to that NUL.
+				programNameBuffer=(ProgramName+"\0").ToCharArray();
 				return SetFunctionKeyPrograms((uint)FnKey, programNameBuffer);
 			}
 		}
