@@ -93,10 +93,10 @@ namespace SYSCTL
 			private static extern bool GetSerialNumber(char[] SerialNumber);
 
 		[DllImport("sysctl.dll", EntryPoint="SysGetConfigNumber", SetLastError=true, CharSet=CharSet.Unicode)]
-			private static extern bool GetConfiglNumber(char[] ConfiglNumber);
+			private static extern bool GetConfigNumber(char[] ConfigNumber);
 
 		[DllImport("sysctl.dll", EntryPoint="SysGetModelName", SetLastError=true, CharSet=CharSet.Unicode)]
-			private static extern bool GetModelName(char[] ModleName);
+			private static extern bool GetModelName(char[] ModelName);
 		#endregion
 
 		#region Properties
@@ -117,7 +117,7 @@ namespace SYSCTL
 			get
 			{
 				char[] configBuffer = new char[255];
-				GetConfiglNumber(configBuffer);
+				GetConfigNumber(configBuffer);
 				configNumber = new string(configBuffer).TrimEnd('\0');
 				return configNumber;
 			}
